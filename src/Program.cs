@@ -21,13 +21,6 @@ namespace _8ballapp
                     break;
                 }
 
-                // Next(3) yields 0 to 2, so the pause is 6, 7 or 8 seconds.
-                var seconds = rand.Next(3) + 6;
-
-                // The pause runs before every check below, so empty input, quit and exit also wait
-                // 6 to 8 seconds first.
-                System.Threading.Thread.Sleep(seconds * 1000);
-
                 if (input.Length == 0)
                 {
                     Console.WriteLine("You need to type your question....");
@@ -50,6 +43,12 @@ namespace _8ballapp
                 {
                     break;
                 }
+
+                // Next(3) yields 0 to 2, so the pause is 6, 7 or 8 seconds.
+                var seconds = rand.Next(3) + 6;
+
+                // The pause runs only for a question, after the checks above.
+                System.Threading.Thread.Sleep(seconds * 1000);
 
                 // Next(10) yields 0 to 9, each answer equally likely; default is unreachable
                 // unless the range grows past the cases.

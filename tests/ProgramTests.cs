@@ -4,8 +4,8 @@ using Xunit;
 
 namespace _8ballapp.Tests
 {
-    // Runs the built program as a user does, with `dotnet 8ballapp.dll`. Every typed line waits 6 to 8
-    // seconds in the program, so each test types only the lines it needs.
+    // Runs the built program as a user does, with `dotnet 8ballapp.dll`. Every question waits 6 to 8
+    // seconds in the program, and nothing else waits, so the other tests bound the run at 5 seconds.
     public class ProgramTests
     {
         const string Banner = "Magic 8 Ball (By: Jordan Sample)\n";
@@ -53,13 +53,13 @@ namespace _8ballapp.Tests
         [Fact]
         public void EmptyLineGetsReminderAndTheProgramGoesOnAsking()
         {
-            Assert.Equal(Banner + Prompt + "You need to type your question....\n" + Prompt, Run("\n").Output);
+            Assert.Equal(Banner + Prompt + "You need to type your question....\n" + Prompt, Run("\n", timeoutMs: 5000).Output);
         }
 
         [Fact]
         public void YouSuckInAnyCaseGetsRetortAndEnds()
         {
-            var (output, exitCode) = Run("You SUCK\nWill it rain?\n");
+            var (output, exitCode) = Run("You SUCK\nWill it rain?\n", timeoutMs: 5000);
 
             Assert.Equal(Banner + Prompt + "You suck even more! BYE, SUCKA!\n", output);
             Assert.Equal(0, exitCode);
@@ -70,7 +70,7 @@ namespace _8ballapp.Tests
         [InlineData("Exit")]
         public void QuitAndExitInAnyCaseEndWithNoAnswer(string command)
         {
-            var (output, exitCode) = Run(command + "\nWill it rain?\n");
+            var (output, exitCode) = Run(command + "\nWill it rain?\n", timeoutMs: 5000);
 
             Assert.Equal(Banner + Prompt, output);
             Assert.Equal(0, exitCode);
