@@ -5,7 +5,7 @@ using Xunit;
 namespace _8ballapp.Tests
 {
     // Runs the built program as a user does, with `dotnet 8ballapp.dll`. Every question waits 6 to 8
-    // seconds in the program, and nothing else waits, so the other tests bound the run at 5 seconds.
+    // seconds in the program, and nothing else waits, so the other tests keep the helper's 5 second bound.
     public class ProgramTests
     {
         const string Banner = "Magic 8 Ball (By: Jordan Sample)\n";
@@ -19,7 +19,7 @@ namespace _8ballapp.Tests
         };
 
         // Writes the input, closes standard input and returns what the program printed and its exit code.
-        static (string Output, int ExitCode) Run(string input, int timeoutMs = 30000)
+        static (string Output, int ExitCode) Run(string input, int timeoutMs = 5000)
         {
             var info = new ProcessStartInfo("dotnet", "8ballapp.dll")
             {
@@ -42,7 +42,7 @@ namespace _8ballapp.Tests
         [Fact]
         public void QuestionGetsOneAnswerAndThePromptAgain()
         {
-            var lines = Run("Will it rain?\n").Output.Split('\n');
+            var lines = Run("Will it rain?\n", timeoutMs: 30000).Output.Split('\n');
 
             Assert.Equal(3, lines.Length);
             Assert.StartsWith(Prompt, lines[1]);
@@ -53,13 +53,13 @@ namespace _8ballapp.Tests
         [Fact]
         public void EmptyLineGetsReminderAndTheProgramGoesOnAsking()
         {
-            Assert.Equal(Banner + Prompt + "You need to type your question....\n" + Prompt, Run("\n", timeoutMs: 5000).Output);
+            Assert.Equal(Banner + Prompt + "You need to type your question....\n" + Prompt, Run("\n").Output);
         }
 
         [Fact]
         public void YouSuckInAnyCaseGetsRetortAndEnds()
         {
-            var (output, exitCode) = Run("You SUCK\nWill it rain?\n", timeoutMs: 5000);
+            var (output, exitCode) = Run("You SUCK\nWill it rain?\n");
 
             Assert.Equal(Banner + Prompt + "You suck even more! BYE, SUCKA!\n", output);
             Assert.Equal(0, exitCode);
@@ -70,7 +70,7 @@ namespace _8ballapp.Tests
         [InlineData("Exit")]
         public void QuitAndExitInAnyCaseEndWithNoAnswer(string command)
         {
-            var (output, exitCode) = Run(command + "\nWill it rain?\n", timeoutMs: 5000);
+            var (output, exitCode) = Run(command + "\nWill it rain?\n");
 
             Assert.Equal(Banner + Prompt, output);
             Assert.Equal(0, exitCode);
@@ -79,7 +79,7 @@ namespace _8ballapp.Tests
         [Fact]
         public void EndOfInputEndsAtOnce()
         {
-            var (output, exitCode) = Run("", timeoutMs: 5000);
+            var (output, exitCode) = Run("");
 
             Assert.Equal(Banner + Prompt, output);
             Assert.Equal(0, exitCode);
