@@ -109,10 +109,8 @@ namespace _8ballapp
 
             Console.ForegroundColor = ConsoleColor.Gray;
 
-           // Returns null at end of input, which Main treats as a request to stop.
-           var input = Console.ReadLine();
-
-            return input;
+            // Returns null at end of input, which Main treats as a request to stop.
+            return Console.ReadLine();
         }
 
     }
